@@ -1,0 +1,64 @@
+using UnityEngine;
+using System.IO;
+
+public class levelLockOpen : MonoBehaviour {
+
+	/// <summary>
+	/// Defaults to 1 when no saved file exists or the file is empty.
+	/// </summary>
+	public static int maxLevel = 1;
+
+	void Awake () {
+		string highscoreFilePath = Application.persistentDataPath + "/maxlevel.txt";
+		
+		Debug.Log ("debug..." + highscoreFilePath);
+		
+		if (highscoreFilePath != null) {
+			readfile ();
+		}
+	}
+	
+	
+	void Update () {
+	}
+	
+	/// <summary>
+	/// Overwrites the whole file with the single number.
+	/// </summary>
+	public static void witefile(int high_score){
+		
+		
+		string highscoreFilePath = Application.persistentDataPath + "/maxlevel.txt";
+		
+		if (highscoreFilePath != null) {
+			StreamWriter writer = new StreamWriter (highscoreFilePath);
+			writer.Write (high_score); 
+			
+			
+			writer.Close ();
+		}
+	}
+
+	void readfile(){
+
+		string highscoreFilePath = Application.persistentDataPath + "/maxlevel.txt";
+		if (highscoreFilePath != null) {
+			// Throws if the file does not exist yet, for example on first launch.
+			StreamReader reader = new StreamReader(highscoreFilePath); 
+			string line;
+			string tempHighScore;
+			line = reader.ReadLine();
+			
+			Debug.Log("-" + line + "-");
+			
+			tempHighScore = line;
+			
+			if (tempHighScore != null) {
+				// Only the first line is read and it must be an integer.
+				maxLevel = int.Parse(tempHighScore);
+			}
+			
+			reader.Close();
+		}
+	}
+}
