@@ -1,0 +1,3 @@
+public class soundonoff {
+	public static bool soundon = true;
+}
