@@ -24,10 +24,7 @@ public class MapSelector : MonoBehaviour {
 			}
 		}
 		UnityEngine.UI.ScrollRect sr = par.GetComponent<UnityEngine.UI.ScrollRect> ();
-		// Uses nowMapNumber, not m, so when a page other than the progress page is shown this
-		// still points the scroll view at the progress map's content; PageClick sets it again
-		// afterwards.
-		sr.content = MapsRect [(int)nowMapNumber];
+		sr.content = MapsRect [m];
 
 		GameObject map = GameObject.Find (nowMap);
 		

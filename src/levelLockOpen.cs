@@ -13,7 +13,7 @@ public class levelLockOpen : MonoBehaviour {
 		
 		Debug.Log ("debug..." + highscoreFilePath);
 		
-		if (highscoreFilePath != null) {
+		if (File.Exists (highscoreFilePath)) {
 			readfile ();
 		}
 	}
@@ -43,7 +43,6 @@ public class levelLockOpen : MonoBehaviour {
 
 		string highscoreFilePath = Application.persistentDataPath + "/maxlevel.txt";
 		if (highscoreFilePath != null) {
-			// Throws if the file does not exist yet, for example on first launch.
 			StreamReader reader = new StreamReader(highscoreFilePath); 
 			string line;
 			string tempHighScore;

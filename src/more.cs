@@ -26,9 +26,8 @@ public class more : MonoBehaviour {
 	
 	
 	void OnMouseDown() {
-		// The device parameter is appended with "&", so URL is expected to already contain a query
-		// string.
-		Application.OpenURL (URL + "&device=UNITY_ANDROID"); 
+		// URL has no query string, so the device parameter starts one with "?".
+		Application.OpenURL (URL + "?device=UNITY_ANDROID"); 
 		
 	}
 }

@@ -41,6 +41,7 @@ public class Jobs
 	}
 
 	[Theory]
+	[InlineData(null)]
 	[InlineData("")]
 	public void FirstLaunchAndAnEmptyFileOpenOnLevelOne(string saved)
 	{
@@ -61,6 +62,8 @@ public class Jobs
 		Assert.Equal(new Color(1, 1, 0.5f), Page<Image>("1").color);
 		Scene.Step("page 3");
 		Assert.Equal("map0", Scene.ShownMap());
+		Scene.selector.ShowIcon(2);
+		Assert.Equal("map2", Get<ScrollRect>("Panel").content.name);
 	}
 
 	[Fact]
@@ -119,7 +122,7 @@ public class Jobs
 		Console.SetOut(output);
 		Scene.Step("click more");
 		Console.SetOut(console);
-		Assert.Contains("OpenURL http://redirect.studio.example/com.studio.jewelgame", output.ToString());
+		Assert.Contains("OpenURL http://redirect.studio.example/com.studio.jewelgame?device=UNITY_ANDROID\n", output.ToString());
 		Assert.True(Get<AudioSource>("more").isPlaying);
 	}
 
