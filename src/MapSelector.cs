@@ -74,11 +74,8 @@ public class MapSelector : MonoBehaviour {
 	/// progress page are disabled and darkened.
 	/// </summary>
 	public void ButtonAlpha(int c){
-		string s;
-		int i = c + 1;
-		s = i.ToString();
-		GameObject Panel_Number = GameObject.Find("Panel_Number");
-		GameObject par = Panel_Number.gameObject;
+		string s = (c + 1).ToString();
+		GameObject par = GameObject.Find("Panel_Number");
 
 		foreach (Transform child in par.transform) {
 			if(child.name == s){
