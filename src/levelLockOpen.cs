@@ -45,16 +45,13 @@ public class levelLockOpen : MonoBehaviour {
 		if (highscoreFilePath != null) {
 			StreamReader reader = new StreamReader(highscoreFilePath); 
 			string line;
-			string tempHighScore;
 			line = reader.ReadLine();
 			
 			Debug.Log("-" + line + "-");
 			
-			tempHighScore = line;
-			
-			if (tempHighScore != null) {
+			if (line != null) {
 				// Only the first line is read and it must be an integer.
-				maxLevel = int.Parse(tempHighScore);
+				maxLevel = int.Parse(line);
 			}
 			
 			reader.Close();
