@@ -99,12 +99,12 @@ public class MapSelector : MonoBehaviour {
 		ShowIcon (c);
 
 		GameObject par = GameObject.Find ("Panel");
-		string sTest = "map" + c;
+		string mapName = "map" + c;
 		UnityEngine.UI.ScrollRect sr = par.GetComponent<UnityEngine.UI.ScrollRect> ();
 		sr.content = MapsRect [c];
 		
 		foreach (Transform child in par.transform) {
-			if (child.name == sTest) {
+			if (child.name == mapName) {
 				child.gameObject.SetActive (true);
 			} else {
 				child.gameObject.SetActive (false);

@@ -2,19 +2,19 @@ using UnityEngine;
 
 public class click_nhac : MonoBehaviour {
 	public Sprite newsss;
-	Sprite olds;
+	Sprite soundOnSprite;
 	// Use this for initialization
 	void Start () {
 		// The scene's starting sprite is kept as the sound-on image so it can be restored after
 		// switching to newsss.
-		olds = GetComponent<SpriteRenderer>().sprite; 
+		soundOnSprite = GetComponent<SpriteRenderer>().sprite; 
 		if(soundonoff.soundon==false)
 		{
 			GetComponent<SpriteRenderer>().sprite = newsss;
 		}
 		else
 		{
-			GetComponent<SpriteRenderer>().sprite = olds;
+			GetComponent<SpriteRenderer>().sprite = soundOnSprite;
 		}
 		// Pausing the AudioListener silences all audio; it is set on start so a sound-off choice
 		// made earlier still applies.
@@ -39,7 +39,7 @@ public class click_nhac : MonoBehaviour {
 		}
 		else
 		{
-			GetComponent<SpriteRenderer>().sprite = olds;
+			GetComponent<SpriteRenderer>().sprite = soundOnSprite;
 		}
 		AudioListener.pause = !soundonoff.soundon;
 	
