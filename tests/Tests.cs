@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class Jobs
+public class GameTests
 {
 	// A fresh start of the game on a data folder holding maxlevel.txt with the given text, or none.
 	static string Start(string saved)
